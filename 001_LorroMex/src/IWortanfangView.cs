@@ -12,7 +12,8 @@ namespace LorroMex
 		Solving,
 		SolvingNoTipp,
 		ErgebnisAnzeigen,
-		Help
+		Help,
+		Finishing
 	}
 
 	/// <summary>

@@ -51,7 +51,7 @@ namespace LorroMex
             get { LimitAvailableTips();
             if (this.userState.AvailableTipps != 0)
                 return this.userState.AvailableTipps; 
-            else if ( this.taskState.TimerTipAvailable)
+            else if (this.taskState != null && this.taskState.TimerTipAvailable)
                 return 1;  
             return 0; }
         }

@@ -32,6 +32,27 @@ namespace LorroMex
 
         #region MonoBehaviour Methoden 
 
+        private void Awake()
+        {
+            gameController = new WortanfangGameController(FmAppController.GameDefinition, this);
+
+            keyboard = FmNguiKeyboard.Create(MainGui.SolvingWindow, MainGui.LabelInsertedSolution);
+            keyboard.InputChanged = InputTextChanged;
+            keyboard.AdditionalButtonPressed = AdditionalButtonPressed;
+            tippButton = keyboard.AddAdditionalButton(0, LocWortanfang.Translated.Tipp);
+
+            // The design colors of the word background and the tip button, restored by the states.
+            MainGui.StandardBackgroundColor = MainGui.SpriteWord1.color;
+            MainGui.TippButtonStandardColor = tippButton.ForeColor;
+
+            FmLocalization.AddListener(this);
+        }
+
+        private void Start()
+        {
+            gameController.Setup();
+        }
+
         public void UnityEditorHint()
         {
             FmDebug.LogMethodStart(true);
@@ -110,7 +131,7 @@ namespace LorroMex
 
             switch (state)
             {
-                case EsGameState.Start:
+                case EsGameState.Grundstellung:
                     MainGui.HintWhatToDo = LocWortanfang.Translated.HintClickStart;
                     MainGui.TextOnStartButton = LocCommon.Translated.ButtonStart;
                     tippButton.SetForeColor(MainGui.TippButtonStandardColor);
@@ -166,7 +187,7 @@ namespace LorroMex
 
                 // Only this state activates the check marks; their OnEnable plays the scale
                 // animation.
-                case EsGameState.SolvingSuccess:
+                case EsGameState.ErgebnisAnzeigen:
                     MainGui.HintWhatToDo = LocWortanfang.Translated.ContinueHint;
                     MainGui.TextOnStartButton = LocCommon.Translated.ButtonContinue;
 

@@ -1,6 +1,5 @@
 using UnityEngine;
 using LorroMex.GameHelper;
-using LorroMex.GameHelper.Player;
 
 namespace LorroMex.PlatformHelper
 {
