@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using LorroMex.GameHelper;
 using LorroMex.GameHelper.Data;
+using LorroMex.Helper;
 using Xunit;
 
 // The framework and the engine keep static state: the tests run one at a time.
@@ -21,6 +22,8 @@ namespace Wortanfang.Tests
 			Environment.SetEnvironmentVariable("HOME", this.DataFolder);
 			FmAppPath.Data = new FmAppPath(this.DataFolder);
 			CsApplicationData.Data = new CsApplicationData();
+			// Timers of an earlier test must not fire into this one.
+			FmGlobalStopwatchCollection.Clear();
 		}
 
 		public void Dispose()

@@ -1,34 +1,29 @@
-using System.Collections.Generic;
 using UnityEngine;
 
 namespace LorroMex.PlatformHelper
 {
 	/// <summary>
-	/// A message box with title, text and OK, shown above the scene until OK is pressed.
+	/// A message box with title, text and OK, shown above the scene until OK is pressed; a new one
+	/// replaces it.
 	/// </summary>
 	public class FmNguiInfoBox : MonoBehaviour
 	{
-		static readonly List<GameObject> openBoxes = new List<GameObject>();
+		static GameObject openBox;
 
 		public static void ShowInfoBox(string title, string text)
 		{
-			GameObject box = FmGameObject.Create(null, "InfoBox");
-			box.AddComponent<FmNguiInfoBox>();
-			FmGameObject.CreateLabel(box, "Title", title);
-			FmGameObject.CreateLabel(box, "Text", text);
-			FmGameObject.CreateCloseButton(box, "OK", "OK", null);
-			openBoxes.Add(box);
+			CloseAll();
+			openBox = FmGameObject.Create(null, "InfoBox");
+			FmGameObject.CreateLabel(openBox, "Title", title);
+			FmGameObject.CreateLabel(openBox, "Text", text);
+			FmGameObject.CreateCloseButton(openBox, "OK", "OK", null);
 		}
 
 		public static void CloseAll()
 		{
-			foreach (GameObject box in openBoxes.ToArray())
-				Destroy(box);
-		}
-
-		void OnDestroy()
-		{
-			openBoxes.Remove(this.gameObject);
+			if (openBox != null)
+				Destroy(openBox);
+			openBox = null;
 		}
 	}
 }
