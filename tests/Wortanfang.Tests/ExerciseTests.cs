@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using LorroMex.UnityPlayer;
 using Xunit;
 
 namespace Wortanfang.Tests
@@ -10,7 +9,7 @@ namespace Wortanfang.Tests
 	/// The exercise scene's jobs, played through the player: LogicConnector with the real
 	/// WortanfangGameController, as a user does.
 	/// </summary>
-	public class ExerciseTests : TestSetup
+	public class ExerciseTests : PlayerTestSetup
 	{
 		/// <summary>
 		/// The solutions of the shipped task file, in the order they come, as the keys show them.
@@ -18,46 +17,36 @@ namespace Wortanfang.Tests
 		static readonly string[] Solutions = File.ReadAllLines(Path.Combine(AppContext.BaseDirectory, "Resources", "Aufgaben.txt"))
 			.Select(line => line.Split(';')[0].Replace("ß", "ss").ToUpper()).ToArray();
 
-		readonly Player player = new Player();
-
-		string Do(params string[] commands)
-		{
-			string screen = null;
-			foreach (string command in commands)
-				screen = this.player.Execute(command);
-			return screen;
-		}
-
 		/// <summary>
 		/// Opens the exercise, closes the task description and starts the first task.
 		/// </summary>
 		string StartFirstTask(params string[] settings)
 		{
-			this.Do(string.Empty);
+			this.Play(string.Empty);
 			if (settings.Length > 0)
-				this.Do(new[] { "press ButtonSettings" }.Concat(settings).Concat(new[] { "press OK" }).ToArray());
-			return this.Do("press ButtonStart", "press OK", "press StartButton");
+				this.Play(new[] { "press ButtonSettings" }.Concat(settings).Concat(new[] { "press OK" }).ToArray());
+			return this.Play("press ButtonStart", "press OK", "press StartButton");
 		}
 
 		string Type(string word)
 		{
-			return this.Do(word.Select(c => "press " + c).ToArray());
+			return this.Play(word.Select(c => "press " + c).ToArray());
 		}
 
 		string Solve(int task)
 		{
 			this.Type(Solutions[task]);
-			return this.Do("press StartButton");
+			return this.Play("press StartButton");
 		}
 
 		[Fact]
 		public void FirstEntryShowsTheTaskDescriptionOncePerUser()
 		{
-			string screen = this.Do(string.Empty, "press ButtonStart");
+			string screen = this.Play(string.Empty, "press ButtonStart");
 			Assert.Contains("Welches Wort oder welcher Wortteil passt vor alle 3", screen);
 			Assert.Contains("[StartButton] Start", screen);
 
-			screen = this.Do("press CancelButton", "press ButtonStart");
+			screen = this.Play("press CancelButton", "press ButtonStart");
 			Assert.DoesNotContain("Welches Wort", screen);
 		}
 
@@ -81,7 +70,7 @@ namespace Wortanfang.Tests
 			this.StartFirstTask();
 
 			Assert.Contains("LabelWord2: HA boot", this.Type("HA"));
-			Assert.Contains("LabelWord2: H boot", this.Do("press Backspace"));
+			Assert.Contains("LabelWord2: H boot", this.Play("press Backspace"));
 		}
 
 		[Fact]
@@ -96,7 +85,7 @@ namespace Wortanfang.Tests
 			Assert.Contains("[StartButton] Weiter", screen);
 
 			// The earned tip and the count are shown a second later, with the coin.
-			screen = this.Do("wait 1");
+			screen = this.Play("wait 1");
 			Assert.Contains("♪ Cash", screen);
 			Assert.Contains("LabelSolvedTasks: 1", screen);
 			Assert.Contains("[TippsLabel] 6", screen);
@@ -107,11 +96,11 @@ namespace Wortanfang.Tests
 		{
 			this.StartFirstTask();
 
-			Assert.Contains("Du hast noch nichts eingegeben", this.Do("press StartButton"));
+			Assert.Contains("Du hast noch nichts eingegeben", this.Play("press StartButton"));
 
-			this.Do("press OK");
+			this.Play("press OK");
 			this.Type("SA");
-			string screen = this.Do("press StartButton");
+			string screen = this.Play("press StartButton");
 			Assert.Contains("♪ ErrorBuzz", screen);
 			Assert.Contains("[StartButton] Prüfen", screen);
 			Assert.Contains("LabelSolvedTasks: 0", screen);
@@ -124,12 +113,12 @@ namespace Wortanfang.Tests
 
 			string screen = this.Solve(0);
 			Assert.Contains("(NoNewTip)", screen);
-			Assert.Contains("Limit von 5 Tipps", this.Do("wait 2"));
+			Assert.Contains("Limit von 5 Tipps", this.Play("wait 2"));
 			Assert.Contains("[TippsLabel] 5", screen);
 
-			this.Do("wait 20", "press StartButton");
+			this.Play("wait 20", "press StartButton");
 			this.Solve(1);
-			Assert.DoesNotContain("Limit von", this.Do("wait 2"));
+			Assert.DoesNotContain("Limit von", this.Play("wait 2"));
 		}
 
 		[Fact]
@@ -138,13 +127,13 @@ namespace Wortanfang.Tests
 			this.StartFirstTask();
 			this.Type("H");
 
-			string screen = this.Do("press Tipp");
+			string screen = this.Play("press Tipp");
 			Assert.Contains("♪ Tipp", screen);
 			Assert.Contains("LabelInsertedSolution: Ha", screen);
 			Assert.Contains("[TippsLabel] 4", screen);
 			Assert.Contains("Ein Tipp verrät", screen);
 
-			screen = this.Do("press OK", "press Tipp");
+			screen = this.Play("press OK", "press Tipp");
 			Assert.Contains("LabelInsertedSolution: Hau", screen);
 			Assert.DoesNotContain("Ein Tipp verrät", screen);
 		}
@@ -156,11 +145,11 @@ namespace Wortanfang.Tests
 
 			foreach (int seconds in new[] { 30, 15, 10 })
 			{
-				Assert.Contains("in " + (seconds - 1) + " Sekunden", this.Do("press Tipp"));
-				Assert.Contains("[TippsLabel] 0", this.Do("press OK", "wait " + (seconds - 2)));
-				Assert.Contains("[TippsLabel] 1", this.Do("wait 2"));
-				Assert.Contains("♪ Tipp", this.Do("press Tipp"));
-				this.Do("press OK");
+				Assert.Contains("in " + (seconds - 1) + " Sekunden", this.Play("press Tipp"));
+				Assert.Contains("[TippsLabel] 0", this.Play("press OK", "wait " + (seconds - 2)));
+				Assert.Contains("[TippsLabel] 1", this.Play("wait 2"));
+				Assert.Contains("♪ Tipp", this.Play("press Tipp"));
+				this.Play("press OK");
 			}
 		}
 
@@ -180,7 +169,7 @@ namespace Wortanfang.Tests
 					Assert.Null(feedback);
 				else
 					Assert.Contains(expected, feedback);
-				this.Do("press StartButton");
+				this.Play("press StartButton");
 			}
 		}
 
@@ -195,7 +184,7 @@ namespace Wortanfang.Tests
 			for (int task = 0; task < 9; task++)
 			{
 				Assert.DoesNotContain("Feedback", this.Solve(task));
-				this.Do("press StartButton");
+				this.Play("press StartButton");
 			}
 
 			string screen = this.Solve(9);
@@ -208,12 +197,12 @@ namespace Wortanfang.Tests
 		[Fact]
 		public void TheTipsLabelExplainsTheTipButtonOnlyWhileSolving()
 		{
-			this.Do(string.Empty, "press ButtonStart", "press OK");
-			Assert.DoesNotContain("SpeechBubble", this.Do("press TippsLabel"));
+			this.Play(string.Empty, "press ButtonStart", "press OK");
+			Assert.DoesNotContain("SpeechBubble", this.Play("press TippsLabel"));
 
-			this.Do("press StartButton");
-			Assert.Contains("SpeechBubble] Drücke auf der Tastatur auf Tipp", this.Do("press TippsLabel"));
-			Assert.DoesNotContain("SpeechBubble", this.Do("wait 5"));
+			this.Play("press StartButton");
+			Assert.Contains("SpeechBubble] Drücke auf der Tastatur auf Tipp", this.Play("press TippsLabel"));
+			Assert.DoesNotContain("SpeechBubble", this.Play("wait 5"));
 		}
 
 		[Fact]
@@ -222,9 +211,9 @@ namespace Wortanfang.Tests
 			this.StartFirstTask();
 			this.Solve(0);
 
-			Assert.Contains("=== Main ===", this.Do("press CancelButton"));
+			Assert.Contains("=== Main ===", this.Play("press CancelButton"));
 
-			string screen = this.Do("press ButtonStart");
+			string screen = this.Play("press ButtonStart");
 			Assert.Contains("LabelWord3:  Weg", screen);
 			Assert.Contains("LabelSolvedTasks: 1", screen);
 			Assert.Contains("[TippsLabel] 6", screen);
@@ -235,8 +224,8 @@ namespace Wortanfang.Tests
 		{
 			this.StartFirstTask("set Tipp-Limit 0");
 
-			Assert.Contains("[TippsLabel] 0", this.Do("pause", "wait 40", "resume"));
-			Assert.Contains("[TippsLabel] 1", this.Do("wait 30"));
+			Assert.Contains("[TippsLabel] 0", this.Play("pause", "wait 40", "resume"));
+			Assert.Contains("[TippsLabel] 1", this.Play("wait 30"));
 		}
 	}
 }
