@@ -7,7 +7,7 @@ using UnityEngine;
 namespace LorroMex.PlatformHelper
 {
 	/// <summary>
-	/// A window built from an auto mask: each item with its value, a checkbox toggling, a slider
+	/// A window built from an auto mask: each item with its value and description, a checkbox toggling, a slider
 	/// taking a value. OK writes the values back and calls the callback; Cancel drops them.
 	/// </summary>
 	public class FmNguiAutoMaskWindow : MonoBehaviour
@@ -41,6 +41,7 @@ namespace LorroMex.PlatformHelper
 		{
 			bool value = item.Value;
 			UIButton button = FmGameObject.CreateButton(window, item.Title, CheckboxText(value), null);
+			FmGameObject.CreateLabel(button.gameObject, "Description", item.Description);
 			button.onClick = delegate
 			{
 				value = !value;
@@ -58,6 +59,7 @@ namespace LorroMex.PlatformHelper
 		{
 			float value = item.Value;
 			UILabel label = FmGameObject.CreateLabel(window, item.Title, item.Format(value));
+			FmGameObject.CreateLabel(label.gameObject, "Description", item.Description);
 			if (item.ReadOnly)
 				return delegate { };
 
