@@ -25,12 +25,12 @@ namespace LorroMex.UnityPlayer
 		{
 			GameObject root = new GameObject("MainMenu");
 			AppMainMenu menu = root.AddComponent<AppMainMenu>();
-			Button(root, "Header", "Wortanfang", menu.HeaderClicked);
-			Button(root, "Logo", "LorroMex", menu.LogoPressed);
-			menu.anwenderauswahl = Label(root, "UserSelection", string.Empty).gameObject.AddComponent<FmNguiAnwenderauswahl>();
-			Button(root, "ButtonStart", "Start", menu.RunGameButtonPressed);
-			Button(root, "ButtonSettings", "Einstellungen", menu.SettingsButtonPressed);
-			Button(root, "ButtonHelp", "Hilfe", menu.HelpButtonPressed);
+			FmGameObject.CreateButton(root, "Header", "Wortanfang", menu.HeaderClicked);
+			FmGameObject.CreateButton(root, "Logo", "LorroMex", menu.LogoPressed);
+			menu.anwenderauswahl = FmGameObject.CreateLabel(root, "UserSelection", string.Empty).gameObject.AddComponent<FmNguiAnwenderauswahl>();
+			FmGameObject.CreateButton(root, "ButtonStart", "Start", menu.RunGameButtonPressed);
+			FmGameObject.CreateButton(root, "ButtonSettings", "Einstellungen", menu.SettingsButtonPressed);
+			FmGameObject.CreateButton(root, "ButtonHelp", "Hilfe", menu.HelpButtonPressed);
 		}
 
 		static void BuildUebung()
@@ -42,32 +42,32 @@ namespace LorroMex.UnityPlayer
 			gui.SuccessBackgroundColor = Color.green;
 			gui.InactiveTipButtonHintColor = Color.gray;
 
-			GameObject panel = gui.MainPanel = Child(root, "MainPanel");
-			gui.LabelHintWhatToTo = Label(panel, "LabelHintWhatToTo", string.Empty);
-			gui.LabelSolvedTasks = Label(panel, "LabelSolvedTasks", "0");
-			UIButton tips = Button(panel, "TippsLabel", "0", connector.TippsLabelClicked);
+			GameObject panel = gui.MainPanel = FmGameObject.Create(root, "MainPanel");
+			gui.LabelHintWhatToTo = FmGameObject.CreateLabel(panel, "LabelHintWhatToTo", string.Empty);
+			gui.LabelSolvedTasks = FmGameObject.CreateLabel(panel, "LabelSolvedTasks", "0");
+			UIButton tips = FmGameObject.CreateButton(panel, "TippsLabel", "0", connector.TippsLabelClicked);
 			gui.labelNumAvailableTips = tips.gameObject.AddComponent<FmNguiValueAnimator>();
 
 			gui.SpriteWord1 = Word(panel, 1, out gui.LabelWord1, out gui.CheckMark1, out gui.TipAnimation1);
 			gui.SpriteWord2 = Word(panel, 2, out gui.LabelWord2, out gui.CheckMark2, out gui.TipAnimation2);
 			gui.SpriteWord3 = Word(panel, 3, out gui.LabelWord3, out gui.CheckMark3, out gui.TipAnimation3);
 
-			gui.SolvingWindow = Child(panel, "SolvingWindow");
-			gui.LabelInsertedSolution = Label(gui.SolvingWindow, "LabelInsertedSolution", string.Empty);
+			gui.SolvingWindow = FmGameObject.Create(panel, "SolvingWindow");
+			gui.LabelInsertedSolution = FmGameObject.CreateLabel(gui.SolvingWindow, "LabelInsertedSolution", string.Empty);
 
-			gui.StartButton = Button(panel, "StartButton", string.Empty, connector.StartButtonClicked);
+			gui.StartButton = FmGameObject.CreateButton(panel, "StartButton", string.Empty, connector.StartButtonClicked);
 			gui.LabelStartButtonText = gui.StartButton.GetComponent<UILabel>();
-			Button(panel, "CancelButton", "Zurück", connector.CancelButtonClicked);
+			FmGameObject.CreateButton(panel, "CancelButton", "Zurück", connector.CancelButtonClicked);
 
 			// The coin flies off and fades out; the no-new-tip sign fades in.
-			GameObject coin = Child(panel, "TippCoin");
+			GameObject coin = FmGameObject.Create(panel, "TippCoin");
 			coin.AddComponent<UI2DSprite>();
 			coin.AddComponent<TweenPosition>().to = new Vector3(0, 100, 0);
 			coin.AddComponent<TweenAlpha>().to = 0;
 			gui.TippCoin = coin.AddComponent<Coin>();
 			coin.SetActive(false);
 
-			gui.NoNewTip = Child(panel, "NoNewTip");
+			gui.NoNewTip = FmGameObject.Create(panel, "NoNewTip");
 			gui.NoNewTip.AddComponent<UI2DSprite>();
 			gui.NoNewTip.AddComponent<TweenAlpha>().from = 0;
 			gui.NoNewTip.AddComponent<NoNewTipp>();
@@ -76,37 +76,16 @@ namespace LorroMex.UnityPlayer
 
 		static UISprite Word(GameObject panel, int number, out UILabel label, out UI2DSprite checkMark, out GameObject tipAnimation)
 		{
-			UISprite sprite = Child(panel, "SpriteWord" + number).AddComponent<UISprite>();
+			UISprite sprite = FmGameObject.Create(panel, "SpriteWord" + number).AddComponent<UISprite>();
 			sprite.color = Color.white;
-			label = Label(sprite.gameObject, "LabelWord" + number, string.Empty);
-			tipAnimation = Child(sprite.gameObject, "TipAnimation" + number);
+			label = FmGameObject.CreateLabel(sprite.gameObject, "LabelWord" + number, string.Empty);
+			tipAnimation = FmGameObject.Create(sprite.gameObject, "TipAnimation" + number);
 
-			checkMark = Child(sprite.gameObject, "CheckMark" + number).AddComponent<UI2DSprite>();
+			checkMark = FmGameObject.Create(sprite.gameObject, "CheckMark" + number).AddComponent<UI2DSprite>();
 			checkMark.gameObject.AddComponent<TweenScale>().from = Vector3.zero;
 			checkMark.gameObject.AddComponent<CheckMark>().AnimationDelay = 0.2f * number;
 			checkMark.gameObject.SetActive(false);
 			return sprite;
-		}
-
-		static GameObject Child(GameObject parent, string name)
-		{
-			GameObject child = new GameObject(name);
-			child.transform.parent = parent.transform;
-			return child;
-		}
-
-		static UILabel Label(GameObject parent, string name, string text)
-		{
-			UILabel label = Child(parent, name).AddComponent<UILabel>();
-			label.text = text;
-			return label;
-		}
-
-		static UIButton Button(GameObject parent, string name, string text, Action onClick)
-		{
-			UIButton button = Label(parent, name, text).gameObject.AddComponent<UIButton>();
-			button.onClick = onClick;
-			return button;
 		}
 	}
 }
