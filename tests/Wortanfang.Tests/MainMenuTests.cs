@@ -3,6 +3,8 @@ using System.IO;
 using System.Text.RegularExpressions;
 using LorroMex;
 using LorroMex.GameHelper;
+using LorroMex.GameHelper.Data;
+using LorroMex.UnityPlayer;
 using Xunit;
 
 namespace Wortanfang.Tests
@@ -84,6 +86,31 @@ namespace Wortanfang.Tests
 
 			Assert.DoesNotContain("[Close]", screen);
 			Assert.DoesNotContain("Log:", screen);
+		}
+
+		[Fact]
+		public void FirstStartWalksTheHelpTextsAndStartEndsTheWalk()
+		{
+			Assert.Contains("SpeechBubble: Hier öffnest du die Hilfe", this.Play(string.Empty));
+			Assert.Contains("SpeechBubble: Hier änderst du die Einstellungen", this.Play("wait 5"));
+			string menu = this.Play("wait 5");
+			Assert.Contains("SpeechBubble: Hier siehst du, wer gerade spielt.", menu);
+			Assert.Single(Regex.Matches(menu, "SpeechBubble"));
+			Assert.DoesNotContain("SpeechBubble", this.Play("wait 5"));
+
+			Player nextStart = new Player();
+			Assert.DoesNotContain("SpeechBubble", nextStart.Execute(string.Empty));
+
+			// Opening the settings or starting the exercise during the walk ends it: no bubble follows.
+			foreach (string closing in new[] { "press ButtonSettings", "press ButtonStart" })
+			{
+				CsApplicationData.Data = new CsApplicationData();
+				File.Delete(Path.Combine(FmAppPath.Data.Root, FmAppController.AppDefinition.ConfigFileName + ".xml"));
+				Player freshStart = new Player();
+				Assert.Contains("SpeechBubble", freshStart.Execute(string.Empty));
+				freshStart.Execute(closing);
+				Assert.DoesNotContain("SpeechBubble", freshStart.Execute("wait 1"));
+			}
 		}
 
 		[Fact]

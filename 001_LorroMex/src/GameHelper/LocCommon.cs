@@ -11,6 +11,11 @@ namespace LorroMex.GameHelper
 		{
 			public static string ButtonContinue { get { return FmLocalization.Localize("Common.ButtonContinue"); } }
 			public static string ButtonStart { get { return FmLocalization.Localize("Common.ButtonStart"); } }
+			public static string TooltipHelp { get { return FmLocalization.Localize("Common.TooltipHelp"); } }
+			public static string TooltipHighscore { get { return FmLocalization.Localize("Common.TooltipHighscore"); } }
+			public static string TooltipSettings { get { return FmLocalization.Localize("Common.TooltipSettings"); } }
+			public static string TooltipVariationSelection { get { return FmLocalization.Localize("Common.TooltipVariationSelection"); } }
+			public static string TooltipUserSelection { get { return FmLocalization.Localize("Common.TooltipUserSelection"); } }
 		}
 	}
 

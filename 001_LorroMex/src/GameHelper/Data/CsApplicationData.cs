@@ -5,7 +5,8 @@ using LorroMex.Helper.Serialisation;
 namespace LorroMex.GameHelper.Data
 {
 	/// <summary>
-	/// The application's data that outlives a game: the current user.
+	/// The application's data that outlives a game: the current user, and whether the main menu's
+	/// help texts were shown.
 	/// </summary>
 	[Serializable]
 	public class CsApplicationData
@@ -16,11 +17,18 @@ namespace LorroMex.GameHelper.Data
 		public static CsApplicationData Data = new CsApplicationData();
 
 		string currentUserId = "Spieler";
+		bool tooltipsShown;
 
 		public string CurrentUserId
 		{
 			get { return this.currentUserId; }
 			set { this.currentUserId = value; }
+		}
+
+		public bool TooltipsShown
+		{
+			get { return this.tooltipsShown; }
+			set { this.tooltipsShown = value; }
 		}
 	}
 
