@@ -220,6 +220,16 @@ namespace Wortanfang.Tests
 		}
 
 		[Fact]
+		public void CancelDuringTheRefillWaitLeavesNoTimerOfTheOldGameRunning()
+		{
+			this.StartFirstTask("set Tipp-Limit 0");
+
+			this.Play("wait 10", "press CancelButton", "wait 40", "press ButtonStart", "press StartButton");
+			Assert.Contains("[TippsLabel] 0", this.Play("wait 29"));
+			Assert.Contains("[TippsLabel] 1", this.Play("wait 2"));
+		}
+
+		[Fact]
 		public void PauseHoldsTheRefillTimer()
 		{
 			this.StartFirstTask("set Tipp-Limit 0");
