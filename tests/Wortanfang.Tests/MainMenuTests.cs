@@ -105,7 +105,7 @@ namespace Wortanfang.Tests
 			foreach (string closing in new[] { "press ButtonSettings", "press ButtonStart" })
 			{
 				CsApplicationData.Data = new CsApplicationData();
-				File.Delete(Path.Combine(FmAppPath.Data.Root, FmAppController.AppDefinition.ConfigFileName + ".xml"));
+				FmApplicationDataIO.Save(CsApplicationData.Data, FmAppPath.Data);
 				Player freshStart = new Player();
 				Assert.Contains("SpeechBubble", freshStart.Execute(string.Empty));
 				freshStart.Execute(closing);
