@@ -52,7 +52,7 @@ namespace LorroMex
 		{
 			GameState = EsGameState.Solving;
 			currentTask = taskManager.CreateNextTask();
-			MyGameView.ShowTask(currentTask.Word1, currentTask.Word2, currentTask.Word3, currentTask.GetCharactersForKeyboard(10));
+			MyGameView.ShowTask(currentTask.Word1, currentTask.Word2, currentTask.Word3, currentTask.GetCharactersForKeyboard(GameConfig.NumKeyboardChars));
 			MyGameView.SetInfoText(LocWortanfang.Translated.SolvingHint);
 			UpdateUserStateOnGui(false);
 			// A task started with no tips left starts the refill timer at once.
