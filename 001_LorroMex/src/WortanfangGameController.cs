@@ -97,7 +97,7 @@ namespace LorroMex
 
 			string tipText = taskManager.GetNextTip(enteredText);
 			MyGameView.SetTipText(tipText);
-			FmAudioPlayer.Play(EFmAudioChannel.Channel5, "Tipp", 0.2f);
+			FmAudioPlayer.Play(EFmAudioChannel.Channel5, WortanfangSounds.Tip, 0.2f);
 			UpdateUserStateOnGui(true);
 		}
 
@@ -159,14 +159,14 @@ namespace LorroMex
 
 		private void ShowSuccess(bool tipReceived)
 		{
-			FmAudioPlayer.Play("ok", 1f);
+			FmAudioPlayer.Play(WortanfangSounds.CorrectInput, 1f);
 
 			if(tipReceived)
 			{
 				// Die single task musste hingerisssen werden, deswegen war das delay hier wichtig
 				FmDelayedCallbackRunner.Run(1, () =>
 				                               {
-					                               FmAudioPlayer.Play(EFmAudioChannel.Channel5, "Cash", 0.2f);
+					                               FmAudioPlayer.Play(EFmAudioChannel.Channel5, WortanfangSounds.TipEarned, 0.2f);
 
 					                               MyGameView.AnimateNewTip();
 					                               UpdateUserStateOnGui(true); // BUG #37750; Der Tipp gildt ab da wo er bekommen wird und nicht für die neue Aufgabe!
@@ -197,7 +197,7 @@ namespace LorroMex
 
 		private void ShowError()
 		{
-		    FmAudioPlayer.Play("ErrorBuzz", 1f);
+		    FmAudioPlayer.Play(WortanfangSounds.WrongInput, 1f);
 		}
 
 		private void GameFinished()
