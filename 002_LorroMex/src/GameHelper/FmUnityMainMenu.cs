@@ -167,14 +167,14 @@ namespace LorroMex.GameHelper
                 // An unmapped control is already logged by GetControlName, so no bubble is shown.
                 if (controlName == null) { return; }
 
-                GameObject controlToName = FmGameObject.FindGameObjectInScene(controlName);
+                GameObject controlObject = FmGameObject.FindGameObjectInScene(controlName);
 
-                if (controlToName == null)
+                if (controlObject == null)
                 {
                     FmDebug.LogMethod(true, "Die Szene enthält kein GameObject mit dem Namen '{0}'", controlName);
                     return;
                 }
-                FmNguiSpeechBubble.Show(controlToName.transform, msg, destroyCallback, timeLimit, false);
+                FmNguiSpeechBubble.Show(controlObject.transform, msg, destroyCallback, timeLimit, false);
                 return;
             }
             FmNguiSpeechBubble.Show(null, msg, destroyCallback, timeLimit, true);
@@ -191,8 +191,8 @@ namespace LorroMex.GameHelper
             string controlName = GetControlName(control);
             if (controlName == null) { return false; }
 
-            GameObject controlToName = FmGameObject.FindGameObjectInScene(controlName);
-            return controlToName != null;
+            GameObject controlObject = FmGameObject.FindGameObjectInScene(controlName);
+            return controlObject != null;
         }
 
         /// <summary>
