@@ -6,7 +6,7 @@ using Xunit;
 namespace Wortanfang.Tests
 {
 	/// <summary>
-	/// The exercise scene's jobs, played through the player: LogicConnector with the real
+	/// The exercise scene, played through the player: LogicConnector with the real
 	/// WortanfangGameController, as a user does.
 	/// </summary>
 	public class ExerciseTests : PlayerTestSetup

@@ -10,7 +10,7 @@ using Xunit;
 namespace Wortanfang.Tests
 {
 	/// <summary>
-	/// The main menu's jobs, played through the player as a user does.
+	/// The main menu, played through the player as a user does.
 	/// </summary>
 	public class MainMenuTests : PlayerTestSetup
 	{
