@@ -33,15 +33,15 @@ namespace UnityEngine
 	/// <summary>NGUI: a slider; setting value (clamped to 0..1) invokes onChange.</summary>
 	public class UISlider : MonoBehaviour
 	{
-		float v;
+		float sliderValue;
 		public Action onChange;
 
 		public float value
 		{
-			get => this.v;
+			get => this.sliderValue;
 			set
 			{
-				this.v = Math.Clamp(value, 0f, 1f);
+				this.sliderValue = Math.Clamp(value, 0f, 1f);
 				this.onChange?.Invoke();
 			}
 		}

@@ -119,25 +119,25 @@ namespace UnityEngine
 	public class Transform : Component
 	{
 		internal List<Transform> children = new();
-		Transform p;
+		Transform parentTransform;
 
 		public Vector3 localScale = Vector3.one, localPosition;
 
 		/// <summary>Setting it moves the object under the new parent, or to the roots if null.</summary>
 		public Transform parent
 		{
-			get => this.p;
+			get => this.parentTransform;
 			set
 			{
 				this.Detach();
 				(value?.children ?? Engine.Roots).Add(this);
-				this.p = value;
+				this.parentTransform = value;
 			}
 		}
 
 		public int childCount => this.children.Count;
 		public Transform GetChild(int index) => this.children[index];
 
-		internal void Detach() => (this.p?.children ?? Engine.Roots).Remove(this);
+		internal void Detach() => (this.parentTransform?.children ?? Engine.Roots).Remove(this);
 	}
 }
